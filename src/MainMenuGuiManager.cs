@@ -965,6 +965,10 @@ public class MainMenuGuiManager : MonoBehaviour {
             {
                 skinsButton.gameObject.SetActive(false);
             }
+            else
+            {
+                skinsButton.gameObject.SetActive(true);
+            }
             jets.gameObject.SetActive(true);
             ToggleRotationButtons(true);
         }
@@ -2931,7 +2935,14 @@ public class MainMenuGuiManager : MonoBehaviour {
 
     void SkinsButtonPressed()
     {
-        
+		LogScreenToGoogle("MainMenu Hangar SkinsButtonClicked");
+        restartHangar();
+        hangarState = 2;
+        skinsPurchaseBackground.gameObject.SetActive(true);
+        stockButton.gameObject.SetActive(true);
+        camoflaugeButton.gameObject.SetActive(true);
+        stylizedButton.gameObject.SetActive(true);
+        clickSource.Play();
     }
 
     void HealthButtonPressed()
