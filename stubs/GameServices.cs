@@ -36,6 +36,7 @@ public class gameServicesManager
 		{
 			bestScore = score;
 		}
+		Debug.Log("Game services: score " + score + " posted");
 	}
 
 	public void unlockAchievement(string id)
@@ -44,6 +45,7 @@ public class gameServicesManager
 		{
 			achievements.Add(id);
 		}
+		Debug.Log("Game services: achievement " + id + " unlocked");
 	}
 
 	public void showLeaderBoardUI()

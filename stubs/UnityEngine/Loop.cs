@@ -64,8 +64,7 @@ namespace UnityEngine
 		/// <summary>Replaces the scene at once: old objects go, the builder makes the new ones, then they wake.</summary>
 		public static void LoadScene(int index)
 		{
-			foreach (GameObject g in objects) g.destroyed = true;
-			foreach (Component c in objects.SelectMany(g => g.components)) c.destroyed = true;
+			foreach (GameObject g in objects.ToList()) Remove(g);
 			objects.Clear();
 			coroutines.Clear();
 			touching.Clear();
@@ -167,6 +166,7 @@ namespace UnityEngine
 			{
 				foreach (Transform child in g.transform.children.ToList()) Remove(child.gameObject);
 				foreach (MonoBehaviour b in g.components.OfType<MonoBehaviour>().Where(k => k.live)) Send(b, "OnDisable");
+				foreach (MonoBehaviour b in g.components.OfType<MonoBehaviour>().Where(k => k.awoken)) Send(b, "OnDestroy");
 				foreach (Component c in g.components) c.destroyed = true;
 				g.destroyed = true;
 				g.transform.SetParent(null);
@@ -175,6 +175,7 @@ namespace UnityEngine
 			else if (o is Component c && !(o is Transform))
 			{
 				if (c is MonoBehaviour b && b.live) Send(b, "OnDisable");
+				if (c is MonoBehaviour m && m.awoken) Send(m, "OnDestroy");
 				c.destroyed = true;
 				c.gameObject.components.Remove(c);
 			}
