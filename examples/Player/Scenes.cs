@@ -303,7 +303,7 @@ public static class Scenes
 
 		// one plain set of inspector values for every level
 		comunicator.primarySeconds = 60;
-		comunicator.secondarySeconds = 30;
+		comunicator.secondarySeconds = 60;
 		comunicator.primaryBreifingTime = 5f;
 		comunicator.secondaryBreifingTime = 5f;
 		comunicator.numberOfPrimaryTargets = 1;
