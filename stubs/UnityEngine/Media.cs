@@ -9,8 +9,7 @@ namespace UnityEngine
 {
 	public enum RuntimePlatform
 	{
-		OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11,
-		LinuxPlayer = 13, LinuxEditor = 16,
+		Android = 11,
 	}
 
 	/// <summary>Unity's language list, in its order; GUIManager parses Java's English language names
@@ -50,24 +49,12 @@ namespace UnityEngine
 
 	public class Texture : Object { }
 
-	public class Texture2D : Texture { }
-
 	public class Material : Object
 	{
 		readonly Dictionary<string, Texture> textures = new Dictionary<string, Texture>();
 		readonly Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>();
 
-		public Material() { }
-
-		/// <summary>A copy of source (its textures and offsets), named as Unity names instances.</summary>
-		public Material(Material source)
-		{
-			name = source.name + " (Instance)";
-			foreach (var pair in source.textures) textures[pair.Key] = pair.Value;
-			foreach (var pair in source.offsets) offsets[pair.Key] = pair.Value;
-		}
-
-		public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
+		public Texture mainTexture { get { return GetTexture("_MainTex"); } }
 
 		public void SetTexture(string propertyName, Texture texture) { textures[propertyName] = texture; }
 		public Texture GetTexture(string propertyName) { return textures.TryGetValue(propertyName, out Texture t) ? t : null; }
@@ -77,31 +64,12 @@ namespace UnityEngine
 
 	public class Renderer : Component
 	{
-		bool ownMaterial;
+		Material own;
 		public bool enabled = true;
 
-		/// <summary>The material shared with other renderers (the scene builder sets it).</summary>
-		public Material sharedMaterial { get; set; }
-
-		/// <summary>This renderer's own material: the first read replaces the shared one with a copy
-		/// (or a new material when there is none), as Unity does.</summary>
-		public Material material
-		{
-			get
-			{
-				if (!ownMaterial)
-				{
-					sharedMaterial = sharedMaterial != null ? new Material(sharedMaterial) : new Material();
-					ownMaterial = true;
-				}
-				return sharedMaterial;
-			}
-			set
-			{
-				sharedMaterial = value;
-				ownMaterial = true;
-			}
-		}
+		/// <summary>This renderer's own material, made on the first read (nothing here gives it a
+		/// shared one to copy).</summary>
+		public Material material { get { return own ?? (own = new Material()); } }
 	}
 
 	public class MeshRenderer : Renderer { }
@@ -116,7 +84,6 @@ namespace UnityEngine
 	{
 		public Texture texture;
 		public Rect pixelInset;
-		public Color color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
 
 		/// <summary>Its rectangle on the screen, in pixels from the bottom left.</summary>
 		public Rect screenRect
@@ -140,7 +107,6 @@ namespace UnityEngine
 	{
 		public string text = "";
 		public int fontSize;
-		public Color color = Color.white;
 	}
 
 	public class GUIStyle
@@ -179,9 +145,9 @@ namespace UnityEngine
 
 	// ---- movies and the network ----
 
-	public enum iPhoneMovieControlMode { Full, Minimal, CancelOnTouch, Hidden }
+	public enum iPhoneMovieControlMode { CancelOnTouch = 2 }
 
-	public enum iPhoneMovieScalingMode { None, AspectFit, AspectFill, Fill }
+	public enum iPhoneMovieScalingMode { Fill = 3 }
 
 	public static class iPhoneUtils
 	{
@@ -201,6 +167,5 @@ namespace UnityEngine
 		public string url { get; }
 		public bool isDone { get { return true; } }
 		public string error { get { return "no network in this build"; } }
-		public string text { get { return ""; } }
 	}
 }
