@@ -33,8 +33,6 @@ public class Host
 	{
 		int index = Array.IndexOf(Scenes.Names, scene);
 		if (index < 0 && (!int.TryParse(scene, out index) || index < 0 || index >= Scenes.Names.Length)) throw new ArgumentException("no scene " + scene + ": MainMenu or a level 0..13");
-		// a level is entered from the menu, whose Start has loaded the saved settings and purchases
-		if (index != Scenes.MainMenu) GameStatistics.GetInstance("Host").loadValues();
 		PlayerLoop.LoadScene(index);
 		sceneFresh = true;
 	}
