@@ -249,9 +249,9 @@ public class Comunicator : MonoBehaviour
         Debug.Log("GCM Initializer start()");
         // main UnityPlayer activity should call this code:
 
-        AndroidJavaClass jUnityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-        AndroidJavaObject jActivity = jUnityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
-        AndroidJavaClass ajc = new AndroidJavaClass("com.example.unitynotification.GCMManager");
+        using AndroidJavaClass jUnityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+        using AndroidJavaObject jActivity = jUnityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
+        using AndroidJavaClass ajc = new AndroidJavaClass("com.example.unitynotification.GCMManager");
         string regId = ajc.CallStatic<string>("initGCM", jActivity);
 
         Debug.Log(regId + " - Accomplished");
@@ -495,9 +495,7 @@ public class Comunicator : MonoBehaviour
                 {
                     Chartboost.CBBinding.showInterstitial("Default");
                 }
-                // Time.time is seconds since the app started, not since the level loaded, so the
-                // posted score includes time spent before this scene.
-                stats.PostAndStoreScoreToLeaderboard((int)Time.time);
+                stats.PostAndStoreScoreToLeaderboard((int)Time.timeSinceLevelLoad);
                 confirm = true;
             }
             
@@ -711,7 +709,7 @@ public class Comunicator : MonoBehaviour
                         {
                             Chartboost.CBBinding.showInterstitial("Default");
                         }
-                        stats.PostAndStoreScoreToLeaderboard((int)Time.time);
+                        stats.PostAndStoreScoreToLeaderboard((int)Time.timeSinceLevelLoad);
                         confirm = true;
                     }
                     
@@ -743,7 +741,7 @@ public class Comunicator : MonoBehaviour
                     {
                         Chartboost.CBBinding.showInterstitial("Default");
                     }
-                    stats.PostAndStoreScoreToLeaderboard((int)Time.time);
+                    stats.PostAndStoreScoreToLeaderboard((int)Time.timeSinceLevelLoad);
                     confirm = true;
                 }
                 
@@ -809,13 +807,15 @@ public class Comunicator : MonoBehaviour
         int primaryMinutes = primarySeconds / 60;
         int primarySecs = primarySeconds % 60;
 
-        // Minutes here is one more than the true remaining minutes because seconds is offset by
-        // 60; tests below such as "minutes <= 0" rely on this pairing.
         minutes = primaryMinutes - minutes;
-        // Borrows a minute for the seconds field: with primarySeconds 150 and 70 s elapsed,
-        // minutes is 2-1=1 and seconds is 60+(30-10)=80, so seconds can run above 59 and the
-        // displayed time needs minutes and seconds read together.
-        seconds = 60 + (primarySecs - seconds);
+        // Borrows a minute for the seconds field while time is left: with primarySeconds 150 and
+        // 100 s elapsed, minutes is 2-1=1 and seconds is 30-40=-10, which becomes 0 and 50.
+        seconds = primarySecs - seconds;
+        if (seconds < 0 && minutes > 0)
+        {
+            minutes = minutes - 1;
+            seconds = seconds + 60;
+        }
 
         stats.minutesRemaining = this.minutes;
         stats.secondsRemaining = this.seconds;

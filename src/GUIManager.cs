@@ -811,14 +811,15 @@ public class GUIManager : MonoBehaviour
 					scudSmoke.SetActive(true);
 					scud.transform.Translate(0f, 0f, transAmount);
 					// This is counted per frame, so the rotation onset at 3.5 and the failure at
-					// 5.0 take longer in wall time at lower frame rates.
-					scudSpeed = scudSpeed + 0.001f;
+					// 5.0 take longer in wall time at lower frame rates. A paused game (time scale
+					// 0) counts nothing.
+					scudSpeed = scudSpeed + 0.001f * Time.timeScale;
 					stats.showControls = false;
 					
 					if (scudSpeed > 3.5f)
 					{
 						// Above 3.5 the missile pitches 0.1 degrees each frame as it climbs.
-						scud.transform.Rotate(0.1f, 0, 0);
+						scud.transform.Rotate(0.1f * Time.timeScale, 0, 0);
 						if (scudSpeed > 5.0f)
 						{
 							stats.gameState = 4;
@@ -1159,9 +1160,9 @@ public class GUIManager : MonoBehaviour
         /// </summary>
         static SystemLanguage GetApplicationSystemLanguage()
         {
-            var androidJavaClass = new AndroidJavaClass ("java/util/Locale");
-            var androidJavaObject = androidJavaClass.CallStatic<AndroidJavaObject> ("getDefault", new object[0]);
-            var androidJavaObject2 = androidJavaClass.GetStatic<AndroidJavaObject> ("US");
+            using var androidJavaClass = new AndroidJavaClass ("java/util/Locale");
+            using var androidJavaObject = androidJavaClass.CallStatic<AndroidJavaObject> ("getDefault", new object[0]);
+            using var androidJavaObject2 = androidJavaClass.GetStatic<AndroidJavaObject> ("US");
             string s = androidJavaObject.Call<string> ("getDisplayLanguage", new object[] { androidJavaObject2 });
             SystemLanguage result;
             try

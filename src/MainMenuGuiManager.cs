@@ -576,11 +576,6 @@ public class MainMenuGuiManager : MonoBehaviour {
             stats.resetJetPurchaseButton = false;
         }
 
-        if (leftApp)
-        {
-            leftApp = false;
-        }
-
         // menuState -100 is used only while the graphics popup is up. No button handler checks for
         // it, so none of them react.
         if (stats.graphicsPopupShown == false && !graphicsPopup.gameObject.activeSelf)
@@ -608,9 +603,9 @@ public class MainMenuGuiManager : MonoBehaviour {
 
         }
 
-        // State -250 is the reward screen. Any touch after the first second closes it and returns
-        // to the main menu (state 0).
-        if (menuState == -250 && Time.timeSinceLevelLoad > 1f && Input.touchCount > 0)
+        // State -250 is the reward screen. A new touch after the first second closes it and returns
+        // to the main menu (state 0); the touch that closed the popup does not.
+        else if (menuState == -250 && Time.timeSinceLevelLoad > 1f && Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Began)
         {
             menuState = 0;
             rewardGuiTextures.gameObject.SetActive(false);
@@ -693,6 +688,7 @@ public class MainMenuGuiManager : MonoBehaviour {
         // newGameButton is enabled, which is true only on the main screen.
         if (Input.GetKeyUp(KeyCode.Escape))
         {
+			bool onMainScreen = newGameButton.enabled;
 			if(mogaMenuState == -1 && mogaMenuItemId == 4 || mogaMenuItemId == 5)
 			{
 				
@@ -701,7 +697,7 @@ public class MainMenuGuiManager : MonoBehaviour {
 			{
 				BackButtonPressedMainUI();
 			}
-			if(newGameButton.enabled == true)
+			if(onMainScreen == true)
 			{
 			closeGameMenu.gameObject.SetActive(true);
 			isExitMenuActive = true;
@@ -3229,6 +3225,7 @@ public class MainMenuGuiManager : MonoBehaviour {
     IEnumerator OpenFacebookPage()
     {
 		LogScreenToGoogle("MainMenu LikeUsOnFacebookClicked");
+        leftApp = false;
         Application.OpenURL("fb://page/1000000000000000");
 
         yield return new WaitForSeconds(1f);
@@ -3412,8 +3409,7 @@ public class MainMenuGuiManager : MonoBehaviour {
             activateRewardClick = true;
             menuState = -250;
             // A fresh install has both counters at 0. The saved date then falls back to Awake's
-            // defaults, which lie years back, so the missed-day branch further down also runs on
-            // that same launch.
+            // defaults, which lie years back, so the day checks below are skipped on that launch.
             if (PlayerPrefs.GetInt("cDaysPlayed", 0) == 0 && PlayerPrefs.GetInt("consecutive", 0) == 0)
             {
                 PlayerPrefs.SetInt("cDaysPlayed", 1);
@@ -3428,7 +3424,7 @@ public class MainMenuGuiManager : MonoBehaviour {
 
             // Exactly one day after the last login continues the streak. Each step requires
             // cDaysPlayed and consecutive to match, so day N is only granted after day N-1.
-            if (System.DateTime.Compare(lastLoginDate.AddDays(1d), System.DateTime.Today) == 0 )
+            else if (System.DateTime.Compare(lastLoginDate.AddDays(1d), System.DateTime.Today) == 0 )
             {
                 if (PlayerPrefs.GetInt("cDaysPlayed") == 1 && PlayerPrefs.GetInt("consecutive", 0) == 1)
                 {

@@ -81,10 +81,11 @@ public class MissileScript : MonoBehaviour {
 			locator.LookAt(target);
 		
 			// When the bearing to the target is within 90 degrees of the back arrow's heading, the
-			// target is behind the missile, so homing stops for good. Euler angles wrap at 360, so
-			// headings near 0 are not compared across the wrap.
-			if( locator.eulerAngles.y > (backArrow.eulerAngles.y-90f) ){
-				if( locator.eulerAngles.y < (backArrow.eulerAngles.y+90f) ){
+			// target is behind the missile, so homing stops for good. The bearing is taken within 180
+			// degrees of the back arrow's heading, so headings near 0 compare across the wrap.
+			float bearing = backArrow.eulerAngles.y + Mathf.DeltaAngle(backArrow.eulerAngles.y, locator.eulerAngles.y);
+			if( bearing > (backArrow.eulerAngles.y-90f) ){
+				if( bearing < (backArrow.eulerAngles.y+90f) ){
 					target = null;
 				}
 			}
@@ -110,7 +111,10 @@ public class MissileScript : MonoBehaviour {
 	/// </summary>
 	void OnCollisionEnter (Collision other)
 	{	
-		if(other.collider.tag == "Turret_Trigger"){
+		if(missileHit){
+			return;
+		}
+		else if(other.collider.tag == "Turret_Trigger"){
 			return;
 		}
 		else if(other.collider.tag == "BorderTrigger"){
@@ -126,8 +130,8 @@ public class MissileScript : MonoBehaviour {
 			return;
 		}
 		if(gameObject != null && explosion != null){
-			// Replaces the prefab reference with the spawned instance. A second collision would
-			// then clone that instance.
+			// Replaces the prefab reference with the spawned instance. A hit missile ignores later
+			// collisions, so only one explosion is spawned.
 			explosion = (GameObject)Instantiate(explosion, gameObject.transform.position, gameObject.transform.rotation);
 		}
 		GameObject planeObject;

@@ -51,20 +51,19 @@ public class MoveTexture : MonoBehaviour {
 			bumpOffsetY = bumpOffsetY + moveBumpConstant;
 		}
 		
-		// When both axes are enabled, the Y call overwrites the X offset with a zero X, so only
-		// the Y scroll shows.
+		// When both axes are enabled, the Y call carries the X offset along, so both scrolls show.
 		if(mainTexture && main_xAxis){
 			// Reading renderer.material creates a copy of the material for this renderer alone.
 			renderer.material.SetTextureOffset("_MainTex",new Vector2(offsetX, 0));
 		}
 		if(mainTexture && main_yAxis){
-			renderer.material.SetTextureOffset("_MainTex",new Vector2(0, offsetY));
+			renderer.material.SetTextureOffset("_MainTex",new Vector2(offsetX, offsetY));
 		}
 		if(bumpTexture && bump_xAxis){
 			renderer.material.SetTextureOffset("_BumpMap",new Vector2(bumpOffsetX, 0));
 		}
 		if(bumpTexture && bump_yAxis){
-			renderer.material.SetTextureOffset("_BumpMap",new Vector2(0, bumpOffsetY));
+			renderer.material.SetTextureOffset("_BumpMap",new Vector2(bumpOffsetX, bumpOffsetY));
 		}
 		
 		

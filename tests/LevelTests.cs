@@ -199,7 +199,7 @@ public class LevelTests : GameTest
 	// ---- 19: the HUD ----
 
 	[Theory]
-	[InlineData("1", "Targets  :  2/3", "Time  -  1:50")]
+	[InlineData("1", "Targets  :  2/3", "Time  -  0:50")]
 	[InlineData("13", "Targets : 4", "Time")]  // jets counted, no countdown
 	[InlineData("8", "Targets  :  2/3", "Time")]
 	public void TheHudCountsDownAndCountsTargets(string level, string targets, string time)
@@ -291,7 +291,7 @@ public class LevelTests : GameTest
 	{
 		Start(level);
 		Script<Comunicator>().numberOfPrimaryTargets = targets;
-		Run("key q", "wait 114");
+		Run("key q", "wait 54");
 		Assert.Equal((0, 1), (stats.NumberOfPrimaryTargetsDestroyed, stats.gameState));
 		Assert.Contains(message, Run("wait 6"));
 		Assert.Equal(message == "Mission Complete", stats.isLevelConfirmed);
@@ -302,7 +302,7 @@ public class LevelTests : GameTest
 	{
 		Play("1");
 		Transform scud = Host.Find("scud").transform;
-		Assert.DoesNotContain("endingCamScudLaunch", Run("wait 118"));
+		Assert.DoesNotContain("endingCamScudLaunch", Run("wait 58"));
 
 		string screen = Run("wait 2");
 		Assert.Contains("cameras: endingCamScudLaunch\n", screen.Replace("\r", ""));
@@ -320,7 +320,7 @@ public class LevelTests : GameTest
 		Assert.DoesNotContain("nextLevelButton", screen);
 		Assert.Equal((4, true, false), (stats.gameState, stats.isMissionStateConfirmed, stats.isLevelConfirmed));
 		int score = SaveFile().bestScore;
-		Assert.InRange(score, 280, 290);
+		Assert.InRange(score, 220, 230);
 		Assert.Contains("score " + score + " posted", printed);
 	}
 
@@ -445,8 +445,14 @@ public class LevelTests : GameTest
 		ahead.position = new Vector3(3, 0, 20);
 		MissileScript homing = Missile(aside, 2, -100);
 		MissileScript straight = Missile(ahead, 0);
+		// heading 190, so its back arrow points at 10 and a target at 330 lies behind it across the wrap
+		Transform behind = new GameObject("behind").transform;
+		behind.position = new Vector3(90, 0, 17.3f);
+		MissileScript turned = Missile(behind, 2, 100);
+		turned.transform.rotation = Quaternion.Euler(0, 190, 0);
 
 		Run("wait 0.5");
+		Assert.Null(turned.target);
 		Assert.Equal(25f, straight.speed);
 		Assert.Equal(12.5f, straight.transform.position.z, 0);
 		Assert.InRange(homing.transform.eulerAngles.y, 10f, 80f);
@@ -503,16 +509,20 @@ public class LevelTests : GameTest
 		plane.AddComponent<MeshRenderer>();
 		MoveTexture both = plane.AddComponent<MoveTexture>();
 		both.mainTexture = both.main_xAxis = both.main_yAxis = true;
-		both.bump_xAxis = true;  // its offset grows, but no bump texture is set
+		both.bump_xAxis = both.bump_yAxis = true;  // its offsets grow, but no bump texture is set
 		for (int i = 0; i < 10; i++) host.Frame();
 
 		Material ground = Host.Find("scrollingGround").GetComponent<Renderer>().material;
 		Assert.Equal(0.01f, ground.GetTextureOffset("_MainTex").x, 5);
 		Assert.Equal(0f, ground.GetTextureOffset("_MainTex").y);
 		Material material = plane.GetComponent<Renderer>().material;
-		Assert.Equal(0f, material.GetTextureOffset("_MainTex").x);  // the y call overwrites the x one
+		Assert.Equal(0.01f, material.GetTextureOffset("_MainTex").x, 5);  // both axes scroll together
 		Assert.Equal(0.01f, material.GetTextureOffset("_MainTex").y, 5);
 		Assert.Equal(Vector2.zero, material.GetTextureOffset("_BumpMap"));
 		Assert.Equal(0.01f, both.bumpOffsetX, 5);
+		both.bumpTexture = true;
+		host.Frame();
+		Assert.Equal(0.011f, material.GetTextureOffset("_BumpMap").x, 5);
+		Assert.Equal(0.011f, material.GetTextureOffset("_BumpMap").y, 5);
 	}
 }

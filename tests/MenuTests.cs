@@ -9,12 +9,12 @@ using Xunit;
 
 public class MenuTests : GameTest
 {
-	/// <summary>A first launch up to the main menu: one tap after 3 s closes the graphics popup and the
-	/// day's reward together.</summary>
+	/// <summary>A first launch up to the main menu: one tap after 3 s closes the graphics popup, the next
+	/// the day's reward.</summary>
 	string Launch()
 	{
 		Start();
-		return Run("wait 3.5", "tap 640 360", "wait 0.2");
+		return Run("wait 3.5", "tap 640 360", "tap 640 360", "wait 0.2");
 	}
 
 	/// <summary>What the game prints while the action runs.</summary>
@@ -62,13 +62,15 @@ public class MenuTests : GameTest
 		Assert.Contains("PlayMovie: Trailer.mp4", printed);
 		Assert.Contains("texture graphicsPopup", screen);
 		Assert.Contains("texture dailyRewardGuiTexture = rewardsTextures_0", screen);
-		// a fresh install's grant and the missed-day grant (the default date lies years back)
-		Assert.Equal(20, PlayerPrefs.GetInt("coins"));
+		// a fresh install's grant alone (the default date lies years back)
+		Assert.Equal(10, PlayerPrefs.GetInt("coins"));
 		Assert.Equal(1, PlayerPrefs.GetInt("cDaysPlayed"));
 		Assert.Equal(1, PlayerPrefs.GetInt("consecutive"));
 
 		screen = Run("wait 2.5", "tap 640 360", "wait 0.2");
 		Assert.DoesNotContain("graphicsPopup", screen);
+		Assert.Contains("texture dailyRewardGuiTexture", screen);  // the popup's tap leaves the reward up
+		screen = Run("tap 640 360", "wait 0.2");
 		Assert.DoesNotContain("rewardGuiTextures", screen);
 		Assert.DoesNotContain("dailyRewardGuiTexture", screen);
 		Assert.Contains("<graphicsPopupShown>true</graphicsPopupShown>", SaveFile("SaveGamePartII.xml"));
@@ -86,8 +88,8 @@ public class MenuTests : GameTest
 		string screen = Run("wait 0.1");
 		Assert.DoesNotContain("graphicsPopup", screen);
 		Assert.DoesNotContain("dailyRewardGuiTexture", screen);
-		Assert.Equal(20, PlayerPrefs.GetInt("coins"));
-		Assert.Contains("text numberOfCoins = \": 20\"", Run("tap hangarButton"));
+		Assert.Equal(10, PlayerPrefs.GetInt("coins"));
+		Assert.Contains("text numberOfCoins = \": 10\"", Run("tap hangarButton"));
 	}
 
 	[Fact]
@@ -301,6 +303,13 @@ public class MenuTests : GameTest
 		Assert.Contains("OpenURL: fb://page/", printed);
 		Assert.Contains("OpenURL: https://", printed);
 		Assert.DoesNotContain("OpenURL", Printed(() => Run("tap likeUs", "wait 1.2")));
+
+		// the app left for the social app within the second: the web page is not opened as well
+		Launch();
+		Run("tap facebook", "tap instructionsButton", "tap back");
+		printed = Printed(() => Run("tap likeUs", "pause", "wait 1.2"));
+		Assert.Contains("OpenURL: fb://page/", printed);
+		Assert.DoesNotContain("OpenURL: https://", printed);
 	}
 
 	// ---- job 12: the quit dialog ----
@@ -338,6 +347,11 @@ public class MenuTests : GameTest
 		string screen = Run("tap instructionsButton", "key escape");
 		Assert.DoesNotContain("closeGame", screen);
 		Assert.Contains("texture instructionsScreen", screen);
+
+		// the back key leaves settings for the main screen, and opens no quit dialog on the way
+		screen = Run("tap back", "tap settingsButton", "key escape");
+		Assert.DoesNotContain("closeGame", screen);
+		Assert.Contains("texture newGameButton", screen);
 	}
 
 	// ---- job 13: the date on pause and quit ----

@@ -139,7 +139,7 @@ public class RulesTests : GameTest
 	/// <summary>Last played daysAgo days before today (-1: never), with those streak counters and
 	/// coins; then the main menu starts.</summary>
 	[Theory]
-	[InlineData(-1, 0, 0, 0, 20, 1, 1, "rewardsTextures_0", 0)]   // first launch: day 1, and the missed-day coins too
+	[InlineData(-1, 0, 0, 0, 10, 1, 1, "rewardsTextures_0", 0)]   // first launch: day 1 once
 	[InlineData(0, 3, 3, 100, 100, 3, 3, null, 0)]                 // same day: nothing
 	[InlineData(1, 1, 1, 100, 300, 2, 2, "rewardsTextures_1", 1)]  // next day: the streak's day 2
 	[InlineData(1, 6, 6, 100, 300, 7, 1, "rewardsTextures_6", 6)]  // next day: day 7, the streak wraps to 1
@@ -176,18 +176,18 @@ public class RulesTests : GameTest
 		}
 		Assert.Contains("texture dailyRewardGuiTexture = " + shown + " ", screen);
 		Assert.Equal(Host.Find("rewardGuiTextures_" + slot).transform.position, Host.Find("dailyRewardGuiTexture").transform.position);
-		// the reward screen holds the menu until a tap closes it
-		Assert.DoesNotContain("texture dailyRewardGuiTexture", Run("wait 4", "tap 640 360", "wait 0.5"));
+		// the reward screen holds the menu until a tap after the popup's closes it
+		Assert.DoesNotContain("texture dailyRewardGuiTexture", Run("wait 4", "tap 640 360", "tap 640 360", "wait 0.5"));
 	}
 
 	// ---- the countdown ----
 
-	/// <summary>Minutes are one more than the whole minutes left and seconds borrow 60 from them; the
-	/// scud is launched once they read 0 and at most 1.</summary>
+	/// <summary>Minutes and seconds left, seconds borrowing a minute; the scud is launched once they read
+	/// 0 and at most 1, whatever the budget's leftover seconds.</summary>
 	[Theory]
-	[InlineData(150, 70, 1, 80, false)]  // the documented borrow: 150 s, 70 s gone
-	[InlineData(60, 118.5, 0, 2, false)] // two seconds shown: still running
-	[InlineData(60, 119.5, 0, 1, true)]  // one second shown: the scud goes
+	[InlineData(150, 100, 0, 50, false)]   // 2:30, 1:40 gone
+	[InlineData(150, 148.5, 0, 2, false)]  // two seconds shown: still running
+	[InlineData(150, 149.5, 0, 1, true)]   // one second shown: the scud goes
 	public void CountdownBorrowsAMinuteAndLaunchesTheScudAtOneSecond(int primarySeconds, double elapsed, int minutes, int seconds, bool scud)
 	{
 		Start("1");

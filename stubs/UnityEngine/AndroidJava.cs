@@ -13,7 +13,7 @@ namespace UnityEngine
 		public AndroidJavaException(string message) : base(message) { }
 	}
 
-	public class AndroidJavaObject
+	public class AndroidJavaObject : IDisposable
 	{
 		internal readonly string className;
 		internal readonly CultureInfo locale;   // set for java.util.Locale objects
@@ -42,6 +42,9 @@ namespace UnityEngine
 			int bracket = name.IndexOf(" (", StringComparison.Ordinal);
 			return bracket > 0 ? name.Substring(0, bracket) : name;
 		}
+
+		/// <summary>Releases the Java reference; there is none here.</summary>
+		public void Dispose() { }
 
 		internal static AndroidJavaException Missing(string kind, string what)
 		{

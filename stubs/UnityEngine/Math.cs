@@ -310,6 +310,13 @@ namespace UnityEngine
 		public static float Clamp(float value, float min, float max) { return value < min ? min : value > max ? max : value; }
 		public static float Clamp01(float value) { return Clamp(value, 0f, 1f); }
 
+		/// <summary>The shortest turn from current to target in degrees, from -180 to 180.</summary>
+		public static float DeltaAngle(float current, float target)
+		{
+			float delta = (target - current) % 360f;
+			return delta > 180f ? delta - 360f : delta < -180f ? delta + 360f : delta;
+		}
+
 		/// <summary>Halves round to the even neighbour (2.5 gives 2), as in Unity.</summary>
 		public static int RoundToInt(float f) { return (int)Math.Round(f); }
 
