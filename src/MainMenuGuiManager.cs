@@ -619,6 +619,7 @@ public class MainMenuGuiManager : MonoBehaviour {
             {
                 facebook.gameObject.SetActive(false);
                 loggedIn.gameObject.SetActive(true);
+                overlay.gameObject.SetActive(false);
             }
         }
 

@@ -296,6 +296,7 @@ public class MenuTests : GameTest
 		string printed = Printed(() => screen = Run("tap facebook", "wait 0.1"));
 		Assert.Contains("Facebook: logged in", printed);
 		Assert.DoesNotContain("texture facebook", screen);
+		Assert.DoesNotContain("overlay", screen);  // it covers the screen only while the login runs
 		Assert.Contains("text loggedIn", screen);
 
 		Assert.Contains("texture likeUs", Run("tap instructionsButton", "tap back"));
