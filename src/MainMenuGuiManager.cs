@@ -686,7 +686,7 @@ public class MainMenuGuiManager : MonoBehaviour {
             ToggleMusic(false);
 
         // The platform back key is reported as Escape. The quit dialog opens only when
-        // newGameButton is enabled, which is true only on the main screen.
+        // newGameButton was enabled as the key came up, which is true only on the main screen.
         if (Input.GetKeyUp(KeyCode.Escape))
         {
 			bool onMainScreen = newGameButton.enabled;
