@@ -1160,16 +1160,16 @@ public class GUIManager : MonoBehaviour
         /// </summary>
         static SystemLanguage GetApplicationSystemLanguage()
         {
-            using var androidJavaClass = new AndroidJavaClass ("java/util/Locale");
-            using var androidJavaObject = androidJavaClass.CallStatic<AndroidJavaObject> ("getDefault", new object[0]);
-            using var androidJavaObject2 = androidJavaClass.GetStatic<AndroidJavaObject> ("US");
-            string s = androidJavaObject.Call<string> ("getDisplayLanguage", new object[] { androidJavaObject2 });
+            using var locale = new AndroidJavaClass ("java/util/Locale");
+            using var defaultLocale = locale.CallStatic<AndroidJavaObject> ("getDefault", new object[0]);
+            using var usLocale = locale.GetStatic<AndroidJavaObject> ("US");
+            string languageName = defaultLocale.Call<string> ("getDisplayLanguage", new object[] { usLocale });
             SystemLanguage result;
             try
             {
                     // Enum.Parse throws for names that are not SystemLanguage members. Those
                     // become Unknown, which the selector shows as English.
-                    result = (SystemLanguage)(int)Enum.Parse (typeof(SystemLanguage), s);
+                    result = (SystemLanguage)Enum.Parse (typeof(SystemLanguage), languageName);
             }
             catch
             {
