@@ -88,7 +88,7 @@ public class Comunicator : MonoBehaviour
     {
         // The interstitial is cached at start so it can be shown immediately at mission end.
         Chartboost.CBBinding.cacheInterstitial("Default");
-        Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
         stats = GameStatistics.GetInstance(this.GetType().ToString());
         // get the current level
         level = Application.loadedLevel;
