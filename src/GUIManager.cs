@@ -1014,15 +1014,15 @@ public class GUIManager : MonoBehaviour
 		
 		// initiate degree assignment here as a fix
 		
-		float angle1 = Mathf.Atan2(Mathf.Sqrt(Moga_Input.acceleration[1] * Moga_Input.acceleration[1] + Moga_Input.acceleration[0] * Moga_Input.acceleration[0]), Moga_Input.acceleration[2]) * 180.0f / 3.14159265f;
+		float calibrationDegree = Mathf.Atan2(Mathf.Sqrt(Moga_Input.acceleration[1] * Moga_Input.acceleration[1] + Moga_Input.acceleration[0] * Moga_Input.acceleration[0]), Moga_Input.acceleration[2]) * 180.0f / Mathf.PI;
 		// If -Y is negative, the angle is mirrored into 180 to 360, so 30 becomes 330. This keeps
 		// both tilt directions distinct.
 		if (-Moga_Input.acceleration[1] >= 0) {
 	
 		}else if (-Moga_Input.acceleration[1] < 0) {
-			angle1 = (180 - angle1)+180;
+			calibrationDegree = (180 - calibrationDegree)+180;
 		}
-		stats.calibrationDegree = angle1;
+		stats.calibrationDegree = calibrationDegree;
 	}
 	
 	void BirdsEyeOnPressed()

@@ -300,6 +300,7 @@ namespace UnityEngine
 
 	public static class Mathf
 	{
+		public const float PI = (float)Math.PI;
 		public const float Deg2Rad = (float)(Math.PI / 180.0);
 
 		public static float Sqrt(float f) { return (float)Math.Sqrt(f); }
