@@ -43,10 +43,10 @@ public class MainMenuGuiManager : MonoBehaviour {
 	private Vector3 previousTouchPosition;
 	public Transform obj;
 	private Vector3 objectPosition;
-	private bool moving;
+	private bool startRaycastHit;
 	
-	private GameObject go,end;
-	private bool endRacastCheck;
+	private GameObject touchStartObject,touchEndObject;
+	private bool endRaycastHit;
 	
 	public float horizontalSliderValue=90;
 	
@@ -2362,45 +2362,45 @@ public class MainMenuGuiManager : MonoBehaviour {
 
             if (Input.GetTouch(0).phase == TouchPhase.Began)
             {
-                end = null;
+                touchEndObject = null;
                 Ray ray;
                 RaycastHit hit = new RaycastHit();
                 ray = currentCamera.ScreenPointToRay(Input.GetTouch(0).position);
 
 
-                moving = Physics.Raycast(ray, out hit);
-                if (moving)
+                startRaycastHit = Physics.Raycast(ray, out hit);
+                if (startRaycastHit)
                 {
-                    go = hit.transform.gameObject;
+                    touchStartObject = hit.transform.gameObject;
                 }
 
             }
             if (Input.GetTouch(0).phase == TouchPhase.Ended || Input.GetTouch(0).phase == TouchPhase.Canceled)
             {
-                if (go != null)
+                if (touchStartObject != null)
                 {
                     if (menuState == 1 || menuState == 5)
                     {
                         Ray ray;
                         RaycastHit hit = new RaycastHit();
                         ray = currentCamera.ScreenPointToRay(Input.GetTouch(0).position);
-                        endRacastCheck = Physics.Raycast(ray, out hit);
+                        endRaycastHit = Physics.Raycast(ray, out hit);
 
-                        if (endRacastCheck)
+                        if (endRaycastHit)
                         {
-                            end = hit.transform.gameObject;
-                            if (end == go)
+                            touchEndObject = hit.transform.gameObject;
+                            if (touchEndObject == touchStartObject)
                             {
 
                                 // Level objects must be named with an integer. int.Parse throws a
                                 // FormatException otherwise.
-                                LoadLevel(int.Parse(end.name));
+                                LoadLevel(int.Parse(touchEndObject.name));
 
                             }
                         }
-                        go = null;
-                        endRacastCheck = false;
-                        moving = false;
+                        touchStartObject = null;
+                        endRaycastHit = false;
+                        startRaycastHit = false;
                     }
                 }
             }
