@@ -125,7 +125,7 @@ public class HangarTests : GameTest
 		Assert.Equal(1000, Coins);
 	}
 
-	// ---- job 7: skins (issue 7) ----
+	// ---- job 7: skins ----
 
 	/// <summary>In the hangar: jet selection, one jet right (jet 1, free), Back keeps it.</summary>
 	void SelectJetOne()
