@@ -129,7 +129,7 @@ public class GUIManager : MonoBehaviour
 		pauseButton.pixelInset = new Rect(0, 0, Screen.width / 30, Screen.width / 30);
 		
 		//PauseBackground
-		pauseBackground.pixelInset = new Rect(0, 0, (int)(Screen.width / 1f), (int)(Screen.height / 1f));
+		pauseBackground.pixelInset = new Rect(0, 0, Screen.width, Screen.height);
 		
 		//ResumeButton
 		resumeButton.pixelInset = new Rect(0, 0, Screen.width / 3.75f, Screen.width / 7.5f);
@@ -166,7 +166,7 @@ public class GUIManager : MonoBehaviour
 		
 		targetDestroyed.pixelInset = new Rect (0, 0, Screen.width/3.75f, Screen.height/6.8817f);
 
-		calibrationText.pixelInset = new Rect(0, 0, Screen.width / 1f, Screen.height / 4.183f);
+		calibrationText.pixelInset = new Rect(0, 0, Screen.width, Screen.height / 4.183f);
 		#endregion
 		
 		#region Controls Toggles

@@ -365,96 +365,96 @@ public class MainMenuGuiManager : MonoBehaviour {
 		// 1920 px wide, 1920 / 1.9875 gives a button width of about 966 px.
 		addsWillBeRemovedMessage.pixelInset = new Rect(0,0, (int)(Screen.width/1.875f),(int)(Screen.height/6.4f) );
 
-        mainMenuBackground.pixelInset = new Rect(0, 0, (int)(Screen.width * 1.0f), (int)(Screen.height * 1.0f));
-        graphicsPopup.pixelInset = new Rect(0, 0, (int)(Screen.width * 1.0f), (int)(Screen.height * 1.0f));
-        newGameButton.pixelInset = new Rect(0, 0, (Screen.width*1.0f) / 1.9875f, (Screen.height*1.0f) / 3.9263f);
-        hangarButton.pixelInset = new Rect(0, 0, (Screen.width * 1.0f) / 1.9875f, (Screen.height * 1.0f) / 3.9263f);
-        instructionsButton.pixelInset = new Rect(0, 0, (Screen.width * 1.0f) / 1.9875f, (Screen.height * 1.0f) / 3.9263f);
-        aboutUsButton.pixelInset = new Rect(0, 0, (Screen.width * 1.0f) / 1.9875f, (Screen.height * 1.0f) / 3.9263f);
-        instructionsScreen.pixelInset = new Rect(0, 0, (int)(Screen.width * 1.0f), (int)(Screen.height * 1.0f));
-        aboutUsScreen.pixelInset = new Rect(0, 0, (int)(Screen.width * 1.0f), (int)(Screen.height * 1.0f));
+        mainMenuBackground.pixelInset = new Rect(0, 0, Screen.width, Screen.height);
+        graphicsPopup.pixelInset = new Rect(0, 0, Screen.width, Screen.height);
+        newGameButton.pixelInset = new Rect(0, 0, Screen.width / 1.9875f, Screen.height / 3.9263f);
+        hangarButton.pixelInset = new Rect(0, 0, Screen.width / 1.9875f, Screen.height / 3.9263f);
+        instructionsButton.pixelInset = new Rect(0, 0, Screen.width / 1.9875f, Screen.height / 3.9263f);
+        aboutUsButton.pixelInset = new Rect(0, 0, Screen.width / 1.9875f, Screen.height / 3.9263f);
+        instructionsScreen.pixelInset = new Rect(0, 0, Screen.width, Screen.height);
+        aboutUsScreen.pixelInset = new Rect(0, 0, Screen.width, Screen.height);
         // Uses the screen width for both sides, which keeps the back button square on any aspect
         // ratio.
-        back.pixelInset = new Rect(0, 0, (Screen.width * 1.0f) / 15f, (Screen.width * 1.0f) / 15f);
-        artilleryButton.pixelInset = new Rect(0, 0, (int)((Screen.width * 1.0f) / 2.622f), (Screen.height * 1.0f) / 5f);
-        skinsButton.pixelInset = new Rect(0, 0, (int)((Screen.width * 1.0f) / 2.622f), (Screen.height * 1.0f) / 5f);
-        healthButton.pixelInset = new Rect(0, 0, (int)((Screen.width * 1.0f) / 2.622f), (Screen.height * 1.0f) / 5f);
-        jets.pixelInset = new Rect(0, 0, (int)((Screen.width * 1.0f) / 2.622f), (Screen.height * 1.0f) / 5f);
-		artilleryBackground.pixelInset = new Rect(0, 0, (int)((Screen.width * 1.0f)/1.732f), (Screen.height * 1.0f)/1.813f);
-		artilleryPrices.pixelInset = new Rect(0, 0, (int)((Screen.width * 1.0f)/2.823f), (Screen.height * 1.0f)/2.857f);
-		healthPrices.pixelInset = new Rect(0, 0, (int)((Screen.width * 1.0f)/2.823f), (Screen.height * 1.0f) / 2.857f);
-        nukePurchaseButton.pixelInset = new Rect(0, 0, (int)((Screen.width * 1.0f) / 2f), (Screen.height * 1.0f) / 10f);
-        missilePurchaseButton.pixelInset = new Rect(0, 0, (int)((Screen.width * 1.0f) / 2f), (Screen.height * 1.0f) / 10f);
-        gunPurchaseButton.pixelInset = new Rect(0, 0, (int)((Screen.width * 1.0f) / 2f), (Screen.height * 1.0f) / 10f);
+        back.pixelInset = new Rect(0, 0, Screen.width / 15f, Screen.width / 15f);
+        artilleryButton.pixelInset = new Rect(0, 0, (int)(Screen.width / 2.622f), Screen.height / 5f);
+        skinsButton.pixelInset = new Rect(0, 0, (int)(Screen.width / 2.622f), Screen.height / 5f);
+        healthButton.pixelInset = new Rect(0, 0, (int)(Screen.width / 2.622f), Screen.height / 5f);
+        jets.pixelInset = new Rect(0, 0, (int)(Screen.width / 2.622f), Screen.height / 5f);
+		artilleryBackground.pixelInset = new Rect(0, 0, (int)(Screen.width/1.732f), Screen.height/1.813f);
+		artilleryPrices.pixelInset = new Rect(0, 0, (int)(Screen.width/2.823f), Screen.height/2.857f);
+		healthPrices.pixelInset = new Rect(0, 0, (int)(Screen.width/2.823f), Screen.height / 2.857f);
+        nukePurchaseButton.pixelInset = new Rect(0, 0, (int)(Screen.width / 2f), Screen.height / 10f);
+        missilePurchaseButton.pixelInset = new Rect(0, 0, (int)(Screen.width / 2f), Screen.height / 10f);
+        gunPurchaseButton.pixelInset = new Rect(0, 0, (int)(Screen.width / 2f), Screen.height / 10f);
 
 
-        healthBackground.pixelInset = new Rect(0, 0, (int)((Screen.width * 1.0f) / 1.73f), (Screen.height * 1.0f) / 1.813f);
-        healthPackButton.pixelInset = new Rect(0, 0, (Screen.width * 1.0f) / 2f, (int)((Screen.height * 1.0f) / 9.696f));
-        healthBagButton.pixelInset = new Rect(0, 0, (Screen.width * 1.0f) / 2f, (int)((Screen.height * 1.0f) / 9.696f));
-        healthCartonButton.pixelInset = new Rect(0, 0, (Screen.width * 1.0f) / 2f, (int)((Screen.height * 1.0f) / 9.696f));
+        healthBackground.pixelInset = new Rect(0, 0, (int)(Screen.width / 1.73f), Screen.height / 1.813f);
+        healthPackButton.pixelInset = new Rect(0, 0, Screen.width / 2f, (int)(Screen.height / 9.696f));
+        healthBagButton.pixelInset = new Rect(0, 0, Screen.width / 2f, (int)(Screen.height / 9.696f));
+        healthCartonButton.pixelInset = new Rect(0, 0, Screen.width / 2f, (int)(Screen.height / 9.696f));
 
 
-        skinsPurchaseBackground.pixelInset = new Rect(0, 0, (int)((Screen.width * 1.0f) / 1.73f), (Screen.height * 1.0f) / 5f);
-        stockButton.pixelInset = new Rect(0, 0, (int)((Screen.width * 1.0f) / 5.68f), (Screen.height * 1.0f) / 12.8f);
-        camoflaugeButton.pixelInset = new Rect(0, 0, (int)((Screen.width * 1.0f) / 5.68f), (Screen.height * 1.0f) / 12.8f);
-        stylizedButton.pixelInset = new Rect(0, 0, (int)((Screen.width * 1.0f) / 5.68f), (Screen.height * 1.0f) / 12.8f);
-        skinsThumbnailBackground.pixelInset = new Rect(0, 0, (int)((Screen.width * 1.0f) / 1.73f), (Screen.height * 1.0f) / 4.353f);
-        stock_original.pixelInset = new Rect(0, 0, (int)((Screen.width * 1.0f) / 9.795f), (Screen.height * 1.0f) / 4.353f);
-        stock_Red.pixelInset = new Rect(0, 0, (int)((Screen.width * 1.0f) / 9.795f), (Screen.height * 1.0f) / 4.353f);
-        stock_Green.pixelInset = new Rect(0, 0, (int)((Screen.width * 1.0f) / 9.795f), (Screen.height * 1.0f) / 4.353f);
-        stock_Blue.pixelInset = new Rect(0, 0, (int)((Screen.width * 1.0f) / 9.795f), (Screen.height * 1.0f) / 4.353f);
-        camo_Desert.pixelInset = new Rect(0, 0, (int)((Screen.width * 1.0f) / 9.795f), (Screen.height * 1.0f) / 4.353f);
-        camo_Forest.pixelInset = new Rect(0, 0, (int)((Screen.width * 1.0f) / 9.795f), (Screen.height * 1.0f) / 4.353f);
-        camo_Sea.pixelInset = new Rect(0, 0, (int)((Screen.width * 1.0f) / 9.795f), (Screen.height * 1.0f) / 4.353f);
-        camo_Snow.pixelInset = new Rect(0, 0, (int)((Screen.width * 1.0f) / 9.795f), (Screen.height * 1.0f) / 4.353f);
-        style_Dark.pixelInset = new Rect(0, 0, (int)((Screen.width * 1.0f) / 7.384f), (Screen.height * 1.0f) / 4.353f);
-        style_Death.pixelInset = new Rect(0, 0, (int)((Screen.width * 1.0f) / 7.384f), (Screen.height * 1.0f) / 4.353f);
-        style_Scarlet.pixelInset = new Rect(0, 0, (int)((Screen.width * 1.0f) / 7.384f), (Screen.height * 1.0f) / 4.353f);
-        purchaseButton.pixelInset = new Rect(0, 0, (Screen.width * 1.0f) / 8.945f, (Screen.height * 1.0f)/19.595f);
-        skinPrice.pixelInset = new Rect(0, 0, (Screen.width * 1.0f) / 8f, (Screen.height * 1.0f) / 8f);
+        skinsPurchaseBackground.pixelInset = new Rect(0, 0, (int)(Screen.width / 1.73f), Screen.height / 5f);
+        stockButton.pixelInset = new Rect(0, 0, (int)(Screen.width / 5.68f), Screen.height / 12.8f);
+        camoflaugeButton.pixelInset = new Rect(0, 0, (int)(Screen.width / 5.68f), Screen.height / 12.8f);
+        stylizedButton.pixelInset = new Rect(0, 0, (int)(Screen.width / 5.68f), Screen.height / 12.8f);
+        skinsThumbnailBackground.pixelInset = new Rect(0, 0, (int)(Screen.width / 1.73f), Screen.height / 4.353f);
+        stock_original.pixelInset = new Rect(0, 0, (int)(Screen.width / 9.795f), Screen.height / 4.353f);
+        stock_Red.pixelInset = new Rect(0, 0, (int)(Screen.width / 9.795f), Screen.height / 4.353f);
+        stock_Green.pixelInset = new Rect(0, 0, (int)(Screen.width / 9.795f), Screen.height / 4.353f);
+        stock_Blue.pixelInset = new Rect(0, 0, (int)(Screen.width / 9.795f), Screen.height / 4.353f);
+        camo_Desert.pixelInset = new Rect(0, 0, (int)(Screen.width / 9.795f), Screen.height / 4.353f);
+        camo_Forest.pixelInset = new Rect(0, 0, (int)(Screen.width / 9.795f), Screen.height / 4.353f);
+        camo_Sea.pixelInset = new Rect(0, 0, (int)(Screen.width / 9.795f), Screen.height / 4.353f);
+        camo_Snow.pixelInset = new Rect(0, 0, (int)(Screen.width / 9.795f), Screen.height / 4.353f);
+        style_Dark.pixelInset = new Rect(0, 0, (int)(Screen.width / 7.384f), Screen.height / 4.353f);
+        style_Death.pixelInset = new Rect(0, 0, (int)(Screen.width / 7.384f), Screen.height / 4.353f);
+        style_Scarlet.pixelInset = new Rect(0, 0, (int)(Screen.width / 7.384f), Screen.height / 4.353f);
+        purchaseButton.pixelInset = new Rect(0, 0, Screen.width / 8.945f, Screen.height/19.595f);
+        skinPrice.pixelInset = new Rect(0, 0, Screen.width / 8f, Screen.height / 8f);
 			
-		arrowDown.pixelInset = new Rect(0,0, (Screen.width*1.0f)/11.851f,(Screen.height*1.0f)/11.636f);
-        arrowUp.pixelInset = new Rect(0, 0, (Screen.width * 1.0f) / 11.851f, (Screen.height * 1.0f) / 11.636f);
-        arrowLeft.pixelInset = new Rect(0, 0, (Screen.width * 1.0f) / 17.454f, (Screen.height * 1.0f) / 7.901f);
-        arrowRight.pixelInset = new Rect(0, 0, (Screen.width * 1.0f) / 17.454f, (Screen.height * 1.0f) / 7.901f);
+		arrowDown.pixelInset = new Rect(0,0, Screen.width/11.851f,Screen.height/11.636f);
+        arrowUp.pixelInset = new Rect(0, 0, Screen.width / 11.851f, Screen.height / 11.636f);
+        arrowLeft.pixelInset = new Rect(0, 0, Screen.width / 17.454f, Screen.height / 7.901f);
+        arrowRight.pixelInset = new Rect(0, 0, Screen.width / 17.454f, Screen.height / 7.901f);
         
-        rightNextJet.pixelInset = new Rect(0, 0, (Screen.width * 1.0f) / 17.454f, (Screen.height * 1.0f) / 7.901f);
-        leftNextJet.pixelInset = new Rect(0, 0, (Screen.width * 1.0f) / 17.454f, (Screen.height * 1.0f) / 7.901f);
+        rightNextJet.pixelInset = new Rect(0, 0, Screen.width / 17.454f, Screen.height / 7.901f);
+        leftNextJet.pixelInset = new Rect(0, 0, Screen.width / 17.454f, Screen.height / 7.901f);
         
-        zoomIn.pixelInset = new Rect(0, 0, (Screen.width * 1.0f) / 18.823f, (Screen.height * 1.0f) / 14.382f);
-        zoomOut.pixelInset = new Rect(0, 0, (Screen.width * 1.0f) / 18.823f, (Screen.height * 1.0f) / 14.382f);
+        zoomIn.pixelInset = new Rect(0, 0, Screen.width / 18.823f, Screen.height / 14.382f);
+        zoomOut.pixelInset = new Rect(0, 0, Screen.width / 18.823f, Screen.height / 14.382f);
 
-        gun_1.pixelInset = new Rect(0, 0, (Screen.width * 1.0f) / 15f, (Screen.height * 1.0f) / 32f);
-        gun_2.pixelInset = new Rect(0, 0, (Screen.width * 1.0f) / 15f, (Screen.height * 1.0f) / 32f);
-        gun_3.pixelInset = new Rect(0, 0, (Screen.width * 1.0f) / 15f, (Screen.height * 1.0f) / 32f);
+        gun_1.pixelInset = new Rect(0, 0, Screen.width / 15f, Screen.height / 32f);
+        gun_2.pixelInset = new Rect(0, 0, Screen.width / 15f, Screen.height / 32f);
+        gun_3.pixelInset = new Rect(0, 0, Screen.width / 15f, Screen.height / 32f);
 
-        missile_1.pixelInset = new Rect(0, 0, (Screen.width * 1.0f) / 15f, (Screen.height * 1.0f) / 32f);
-        missile_2.pixelInset = new Rect(0, 0, (Screen.width * 1.0f) / 15f, (Screen.height * 1.0f) / 32f);
-        missile_3.pixelInset = new Rect(0, 0, (Screen.width * 1.0f) / 15f, (Screen.height * 1.0f) / 32f);
+        missile_1.pixelInset = new Rect(0, 0, Screen.width / 15f, Screen.height / 32f);
+        missile_2.pixelInset = new Rect(0, 0, Screen.width / 15f, Screen.height / 32f);
+        missile_3.pixelInset = new Rect(0, 0, Screen.width / 15f, Screen.height / 32f);
 
-        achievement.pixelInset = new Rect(0, 0, (Screen.width * 1.0f) / 9.056f, (Screen.height * 1.0f) / 6.213f);
-        leaderBoard.pixelInset = new Rect(0, 0, (Screen.width * 1.0f) / 9.056f, (Screen.height * 1.0f) / 6.213f);
+        achievement.pixelInset = new Rect(0, 0, Screen.width / 9.056f, Screen.height / 6.213f);
+        leaderBoard.pixelInset = new Rect(0, 0, Screen.width / 9.056f, Screen.height / 6.213f);
        
 		horizontalSliderValue = 90;
 		
 		// Loading screen data
-		loadingScreen.pixelInset = new Rect(0, 0, (int)(Screen.width * 1.0f), (int)(Screen.height * 1.0f));
+		loadingScreen.pixelInset = new Rect(0, 0, Screen.width, Screen.height);
 		loading.pixelInset = new Rect(0, 0, (int)(Screen.width / 3.6363f), (int)(Screen.height /12.307f));
 	
 		// Square button sized from width. For example, 1920 / 12 gives 160 px, placed at 90%
 		// across and 86% up in viewport space.
-		settingsButton.pixelInset = new Rect(0, 0, (Screen.width*1.0f)/12f,(Screen.width*1.0f)/12f);
+		settingsButton.pixelInset = new Rect(0, 0, Screen.width/12f,Screen.width/12f);
 		settingsButton.transform.position = new Vector3(0.9f,0.86f,settingsButton.transform.position.z);
 		
 		// Close Game
 		
-		closeGame.pixelInset = new Rect(0, 0, (Screen.width * 1.0f) / 1.7328f, (Screen.height * 1.0f) / 2.77f);
-		yes.pixelInset = new Rect(0, 0, (Screen.width*1.0f)/5.962f,(Screen.height*1.0f)/13.06f);
-		no.pixelInset = new Rect(0, 0, (Screen.width*1.0f)/5.962f,(Screen.height*1.0f)/13.06f);
+		closeGame.pixelInset = new Rect(0, 0, Screen.width / 1.7328f, Screen.height / 2.77f);
+		yes.pixelInset = new Rect(0, 0, Screen.width/5.962f,Screen.height/13.06f);
+		no.pixelInset = new Rect(0, 0, Screen.width/5.962f,Screen.height/13.06f);
 		
-		facebook.pixelInset = new Rect(0, 0, (Screen.width*1.0f)/15f,(Screen.width*1.0f)/15f);
-		overlay.pixelInset = new Rect(0, 0, (Screen.width*1.0f),(Screen.height*1.0f));
-		likeUs.pixelInset = new Rect(0, 0, (Screen.width*1.0f)/7.4f,(Screen.height*1.0f)/17.78f);
+		facebook.pixelInset = new Rect(0, 0, Screen.width/15f,Screen.width/15f);
+		overlay.pixelInset = new Rect(0, 0, Screen.width,Screen.height);
+		likeUs.pixelInset = new Rect(0, 0, Screen.width/7.4f,Screen.height/17.78f);
 		
 		// Font size follows the width. For example, 1920 / 48 gives 40 pt.
 		loggedIn.fontSize = Mathf.RoundToInt(Screen.width / 48);
@@ -465,18 +465,18 @@ public class MainMenuGuiManager : MonoBehaviour {
         musicFileSource.volume = 0.2f;
         musicFileSource.Play();
 		
-		googleServices.pixelInset = new Rect(0, 0, (Screen.width*1.0f)/15f,(Screen.width*1.0f)/15f);
+		googleServices.pixelInset = new Rect(0, 0, Screen.width/15f,Screen.width/15f);
 
-        statsScreen.pixelInset = new Rect(0, 0, (Screen.width * 1.0f) / 3.459f, (Screen.height * 1.0f) / 3.282f);
-        purchaseButtonJets.pixelInset = new Rect(0, 0, (Screen.width * 1.0f) / 5.9627f, (Screen.height * 1.0f) / 13.0612f);
-        yesJet.pixelInset = new Rect(0, 0, (Screen.width * 1.0f) / 5.9627f, (Screen.height * 1.0f) / 13.0612f);
-        noJet.pixelInset = new Rect(0, 0, (Screen.width * 1.0f) / 5.9627f, (Screen.height * 1.0f) / 13.0612f);
+        statsScreen.pixelInset = new Rect(0, 0, Screen.width / 3.459f, Screen.height / 3.282f);
+        purchaseButtonJets.pixelInset = new Rect(0, 0, Screen.width / 5.9627f, Screen.height / 13.0612f);
+        yesJet.pixelInset = new Rect(0, 0, Screen.width / 5.9627f, Screen.height / 13.0612f);
+        noJet.pixelInset = new Rect(0, 0, Screen.width / 5.9627f, Screen.height / 13.0612f);
 
-        migPack.pixelInset = new Rect(0, 0, (Screen.width * 1.0f) / 1.2f, (Screen.height * 1.0f) / 1.333f);
-        flankerPack.pixelInset = new Rect(0, 0, (Screen.width * 1.0f) / 1.2f, (Screen.height * 1.0f) / 1.333f);
+        migPack.pixelInset = new Rect(0, 0, Screen.width / 1.2f, Screen.height / 1.333f);
+        flankerPack.pixelInset = new Rect(0, 0, Screen.width / 1.2f, Screen.height / 1.333f);
 
         jetNames.fontSize = Mathf.RoundToInt(Screen.width/35f);
-        coinsIcon.pixelInset = new Rect(0, 0, (Screen.width * 1.0f) / 11.851800f, (Screen.height * 1.0f) / 8.4210f);
+        coinsIcon.pixelInset = new Rect(0, 0, Screen.width / 11.851800f, Screen.height / 8.4210f);
         numberOfCoins.fontSize = Mathf.RoundToInt(Screen.width / 26.6670f);
         numberOfCoins.text = ": " + PlayerPrefs.GetInt("coins", 0);
 
@@ -516,7 +516,7 @@ public class MainMenuGuiManager : MonoBehaviour {
         {
             rewardGuiTextures.transform.GetChild(a).guiTexture.pixelInset = new Rect(0, 0, Screen.width / 7.93f, Screen.height / 1.87f);
         }
-        rewardGuiTextures.transform.GetChild(7).guiTexture.pixelInset = new Rect(0, 0, Screen.width * 1f, Screen.height * 1f);
+        rewardGuiTextures.transform.GetChild(7).guiTexture.pixelInset = new Rect(0, 0, Screen.width, Screen.height);
 
         // Marks the days already collected. Days 0 and 1 keep their textures, and later days use
         // day2[a - 2]. For example, with cDaysPlayed = 4, children 2 and 3 get day2[0] and

@@ -36,7 +36,7 @@ public class MainMenuSettingsScript : MonoBehaviour
 		stats = GameStatistics.GetInstance("MainMenuSettingsScript");
 		// Sizes are derived from the screen, so the layout scales with resolution. For example, on
 		// a 1280 by 720 screen, width / 9.14 is 140 pixels.
-		pauseBackground.pixelInset = new Rect(0,0, (int)(Screen.width / 1f),(int)(Screen.height / 1f));		
+		pauseBackground.pixelInset = new Rect(0,0, Screen.width,Screen.height);		
 		birdsEyeOn.pixelInset = new Rect(0,0, (int)(Screen.width / 10.322f),(int)(Screen.height / 5.925f));
 		birdsEyeOn.transform.position = new Vector3(0.216f, 0.176f, birdsEyeOn.transform.position.z);
 		orthogonalOn.pixelInset = new Rect(0,0, (int)(Screen.width / 13.33f),(int)(Screen.height / 5.378f));
